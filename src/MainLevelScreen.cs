@@ -42,10 +42,10 @@ public class MainLevelScreen : MonoBehaviour {
 		if(GoogleAnalytics.instance)
 			GoogleAnalytics.instance.LogScreen("Level Selection");
 
-        // Below 11 both locks stay as placed in the scene. From 11 to 19 only level2Lock is
-        // removed, and from 20 up both are. For example, OpenLevel 15 opens world 2 only.
+        // Below 11 both locks stay as placed in the scene. From 11 to 20 only level2Lock is
+        // removed, and from 21 up both are. For example, OpenLevel 15 opens world 2 only.
         if(PlayerPrefs.GetInt("OpenLevel") < 11) { }
-        else if(PlayerPrefs.GetInt("OpenLevel") >= 11 && PlayerPrefs.GetInt("OpenLevel") < 20) {
+        else if(PlayerPrefs.GetInt("OpenLevel") >= 11 && PlayerPrefs.GetInt("OpenLevel") < 21) {
             level2Lock.SetActive(false);
         }else {
             level2Lock.SetActive(false);
