@@ -49,7 +49,7 @@ public static class Game
 			case "hold":
 				var rect = RectOf(words[1]);
 				if (rect is Rect r)
-					Touch(r.x + r.width / 2, r.y + r.height / 2, words[0] == "hold" ? Number(words[2]) : 0);
+					Touch(Centre(r).x, Centre(r).y, words[0] == "hold" ? Number(words[2]) : 0);
 				else
 					output("no button " + words[1]);
 				break;
@@ -147,6 +147,7 @@ public static class Game
 		return new Vector3(p.x, Screen.height - p.y, 0);
 	}
 
+	static Vector3 Centre(Rect r) => new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
 	static string Show(Rect r) => string.Format(CultureInfo.InvariantCulture, "({0:0},{1:0} {2:0}x{3:0})", r.x, r.y, r.width, r.height);
 	static string Show(Vector3 p) => string.Format(CultureInfo.InvariantCulture, "({0:0},{1:0})", p.x, p.y);
 
@@ -159,9 +160,9 @@ public static class Game
 		foreach (var o in Engine.Objects.Where(o => o.activeInHierarchy))
 		{
 			if (o.GetComponent<UiButton>())
-				output("  scene button " + o.name + " " + Show(o.GetComponent<UiButton>().rect));
+				output("  scene button " + o.name + " at " + Show(Centre(o.GetComponent<UiButton>().rect)));
 			if (o.GetComponent<EasyButton>())
-				output("  touch button " + o.name + " " + Show(o.GetComponent<EasyButton>().rect));
+				output("  touch button " + o.name + " at " + Show(Centre(o.GetComponent<EasyButton>().rect)));
 			if (o.tag == "HiddenItems")
 				output("  item " + o.name + " at " + Show(ScreenPoint(o)));
 			if (o.GetComponent<Animator>())

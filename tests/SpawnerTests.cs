@@ -1,9 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// The engine stand-in is static, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class SpawnerTests
 {
 	[Fact]
