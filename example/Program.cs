@@ -34,10 +34,24 @@ public static class Game
 		Load("Menu");
 	}
 
+	const string Usage = "commands: tap X Y, press NAME, hold NAME SECONDS, key Escape, wait SECONDS, load SCENE, prefs, look, quit";
+
 	/// <summary>Runs one command; false once the game has quit.</summary>
 	public static bool Run(string line)
 	{
-		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		try
+		{
+			return Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+		}
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+		{
+			output(Usage);
+			return true;
+		}
+	}
+
+	static bool Command(string[] words)
+	{
 		switch (words.FirstOrDefault())
 		{
 			case null:
@@ -77,7 +91,7 @@ public static class Game
 				Flush();
 				return false;
 			default:
-				output("commands: tap X Y, press NAME, hold NAME SECONDS, key Escape, wait SECONDS, load SCENE, prefs, look, quit");
+				output(Usage);
 				break;
 		}
 		Flush();
