@@ -57,13 +57,13 @@ public static class Game
 			case null:
 				break;
 			case "tap":
-				Touch(Number(words[1]), Number(words[2]), 0);
+				Touch(new Vector3(Number(words[1]), Number(words[2]), 0), 0);
 				break;
 			case "press":
 			case "hold":
 				var rect = RectOf(words[1]);
 				if (rect is Rect r)
-					Touch(Centre(r).x, Centre(r).y, words[0] == "hold" ? Number(words[2]) : 0);
+					Touch(Centre(r), words[0] == "hold" ? Number(words[2]) : 0);
 				else
 					output("no button " + words[1]);
 				break;
@@ -125,9 +125,9 @@ public static class Game
 
 	/// <summary>Touches the screen at GUI pixels (origin top-left) for one frame, or holds the touch
 	/// for the seconds given, then lifts it.</summary>
-	static void Touch(float x, float y, float seconds)
+	static void Touch(Vector3 point, float seconds)
 	{
-		Engine.MousePosition = new Vector3(x, Screen.height - y, 0);
+		Engine.MousePosition = new Vector3(point.x, Screen.height - point.y, 0);
 		Engine.MouseDown = Engine.MouseHeld = true;
 		Frame();
 		Engine.MouseDown = false;
@@ -143,14 +143,20 @@ public static class Game
 	static Rect? RectOf(string name)
 	{
 		foreach (var o in Engine.Objects.Where(o => o.activeInHierarchy && o.name == name))
-		{
-			if (o.GetComponent<UiButton>())
-				return o.GetComponent<UiButton>().rect;
-			if (o.GetComponent<EasyButton>())
-				return o.GetComponent<EasyButton>().rect;
-		}
+			if (ButtonRect(o) is Rect rect)
+				return rect;
 		foreach (var drawn in Engine.Drawn.Where(d => d.kind == "button" && d.text == name))
 			return drawn.rect;
+		return null;
+	}
+
+	/// <summary>The rect of the object's UI button or touch button, if it has one.</summary>
+	static Rect? ButtonRect(GameObject o)
+	{
+		if (o.GetComponent<UiButton>())
+			return o.GetComponent<UiButton>().rect;
+		if (o.GetComponent<EasyButton>())
+			return o.GetComponent<EasyButton>().rect;
 		return null;
 	}
 
@@ -173,10 +179,8 @@ public static class Game
 			output("  " + d.kind + " " + d.text + " " + Show(d.rect));
 		foreach (var o in Engine.Objects.Where(o => o.activeInHierarchy))
 		{
-			if (o.GetComponent<UiButton>())
-				output("  scene button " + o.name + " at " + Show(Centre(o.GetComponent<UiButton>().rect)));
-			if (o.GetComponent<EasyButton>())
-				output("  touch button " + o.name + " at " + Show(Centre(o.GetComponent<EasyButton>().rect)));
+			if (ButtonRect(o) is Rect rect)
+				output("  " + (o.GetComponent<UiButton>() ? "scene" : "touch") + " button " + o.name + " at " + Show(Centre(rect)));
 			if (o.tag == "HiddenItems")
 				output("  item " + o.name + " at " + Show(ScreenPoint(o)));
 			if (o.GetComponent<Animator>())
