@@ -182,16 +182,3 @@ public class UiButton : MonoBehaviour
 		GameObject.Find("GeneralScripts").SendMessage(message, name);
 	}
 }
-
-/// <summary>Stands in for a world's level list: a level's button saves "Level" and loads the
-/// world's play scene.</summary>
-public class LevelList : MonoBehaviour
-{
-	public string playScene;
-
-	void On_ButtonDown(string level)
-	{
-		PlayerPrefs.SetInt("Level", int.Parse(level));
-		Application.LoadLevel(playScene);
-	}
-}
