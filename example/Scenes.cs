@@ -89,6 +89,15 @@ public static class Scenes
 		scripts.AddComponent<THud>();
 		scripts.AddComponent<THints>();
 
+		// The touch buttons come before the Player, so that in each frame PickingItems' hold on Speed
+		// follows their press events.
+		Touch("Pause", 20, 20);
+		Touch("Hint", 300, 20);
+		Touch("Forward", 110, 470);
+		Touch("Backward", 110, 630);
+		Touch("Left", 20, 550);
+		Touch("Right", 200, 550);
+
 		var player = new GameObject("Player") { tag = "Player" };
 		player.transform.position = new Vector3(0, 0, 10);
 		player.AddComponent<Collider>();
@@ -102,6 +111,10 @@ public static class Scenes
 		var root = new GameObject("Root");
 		root.transform.parent = player.transform;
 		root.AddComponent<AudioSource>().playOnAwake = false;
+
+		// A solid wall 5 units behind where the third world leaves the Player, clear of the items and
+		// the spawn points.
+		new GameObject("Wall").AddComponent<Collider>().transform.position = new Vector3(0, 0, 5);
 
 		// Five items a group, in a row across the top of the screen, clear of buttons and panels.
 		for (int g = 1; g <= 10; g++)
@@ -117,13 +130,6 @@ public static class Scenes
 			group.SetActive(false);
 			typeof(TSpawner).GetField(group.name).SetValue(spawner, group);
 		}
-
-		Touch("Pause", 20, 20);
-		Touch("Hint", 300, 20);
-		Touch("Forward", 110, 470);
-		Touch("Backward", 110, 630);
-		Touch("Left", 20, 550);
-		Touch("Right", 200, 550);
 	}
 
 	static AudioClip Clip(string name) => new AudioClip { name = name };

@@ -245,20 +245,15 @@ public class LevelTests
 		Assert.Null(GameObject.Find("Treasure"));
 		Assert.True(Play.Drew("treaureTicked"));
 
-		var anim = Play.Player.GetComponent<Animator>();
-		var wall = new GameObject("Wall");
-		wall.AddComponent<Collider>();
-		wall.transform.position = Play.Player.transform.position;
-		Play.Run("wait 0.1");
-		anim.SetFloat("Speed", 1);
-		Play.Run("wait 0.1");
-		Assert.Equal(0, anim.GetFloat("Speed"));
-
-		wall.transform.position = new Vector3(40, 0, -30);
-		Play.Run("wait 0.1");
-		anim.SetFloat("Speed", 1);
-		Play.Run("wait 0.1");
-		Assert.Equal(1, anim.GetFloat("Speed"));
+		// The example's wall stands 5 units behind the start, at z = 5: backing into it stops the
+		// player against it, sliding left clears it, and backing up then moves on past it.
+		var player = Play.Player.transform;
+		Play.Run("hold Backward 5");
+		Assert.InRange(player.position.z, 5.5f, 6f);
+		Assert.Equal(0, Play.Player.GetComponent<Animator>().GetFloat("Speed"));
+		Play.Run("hold Left 1", "hold Backward 1");
+		Assert.Equal(-4, player.position.x, 3);
+		Assert.InRange(player.position.z, 1.5f, 2.5f);
 	}
 
 	[Fact]
