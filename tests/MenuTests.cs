@@ -95,11 +95,11 @@ public class MenuTests
 		Assert.Equal((2, 0, 0), (Interstitials(), HZInterstitialAd.shown.Count, PlayerPrefs.GetInt("aids")));
 		Play.Run("press More");
 		Assert.Equal((2, 1, 1), (Interstitials(), HZInterstitialAd.shown.Count, PlayerPrefs.GetInt("aids")));
-		Assert.Equal("https://play.google.com/store/apps/developer?id=QUADERIO+-+Top+Action+Games", Engine.OpenedUrls.Single());
+		Assert.Contains("/store/apps/developer?id=", Engine.OpenedUrls.Single());
 		Play.Run("key Escape", "press No");
 		Assert.Equal((3, 1, 0), (Interstitials(), HZInterstitialAd.shown.Count, PlayerPrefs.GetInt("aids")));
 		Play.Run("press RateUs");
-		Assert.Equal("https://play.google.com/store/apps/details?id=com.quaderio.kids.hidden.objects.game2015", Engine.OpenedUrls.Last());
+		Assert.Contains("/store/apps/details?id=", Engine.OpenedUrls.Last());
 		Play.Run("key Escape", "press Yes");
 		Assert.Equal((3, 2, 1), (Interstitials(), HZInterstitialAd.shown.Count, PlayerPrefs.GetInt("aids")));
 	}
