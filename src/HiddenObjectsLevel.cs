@@ -116,8 +116,7 @@ public class HiddenObjectsLevel : MonoBehaviour
 	
 	void Update () 
 	{
-		// GetKey stays true on every frame the key is held, not only on the first press.
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			ShowInterstitialAds();
 			Application.LoadLevel("DesertCold(Levels)");

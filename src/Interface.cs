@@ -118,9 +118,7 @@ public class Interface : MonoBehaviour
     void Update()
     {
 
-        // GetKey is true every frame the key is held, so the ad toggle may run more than once
-        // before the scene changes.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             ShowInterstitialAds();
             Application.LoadLevel("FantasyGarden(Levels)");				

@@ -116,7 +116,7 @@ public class LevelHud : MonoBehaviour {
     void Update()
     {
         //When press Escape go back to Level selector
-        if(Input.GetKey(KeyCode.Escape))
+        if(Input.GetKeyDown(KeyCode.Escape))
         {
             ShowInterstitialAds();
             Application.LoadLevel("AbundanedGraveyard(Levels)");

@@ -76,7 +76,7 @@ public class MainLevelScreen : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey(KeyCode.Escape)) {
+		if (Input.GetKeyDown(KeyCode.Escape)) {
 			Application.LoadLevel("Menu");
             ShowInterstitialAds();
 		}

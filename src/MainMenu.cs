@@ -60,7 +60,7 @@ public class MainMenu : MonoBehaviour
     void Update()
     {
         // Check if Back was pressed
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             // This only raises the flag. OnGUI shows the quit dialog and holds time at zero until
             // "No" clears it.

@@ -31,6 +31,8 @@ namespace UnityEngine
 		public static bool MouseDown, MouseHeld, MouseUp;
 		public static Vector3 MousePosition;
 		public static readonly HashSet<KeyCode> Keys = new HashSet<KeyCode>();
+		// The keys held in the last frame, for Input.GetKeyDown.
+		internal static readonly HashSet<KeyCode> lastKeys = new HashSet<KeyCode>();
 
 		/// <summary>What the last frame's OnGUI drew.</summary>
 		public static readonly List<Drawn> Drawn = new List<Drawn>();
@@ -69,6 +71,7 @@ namespace UnityEngine
 			Time.deltaTime = 0;
 			MouseDown = MouseHeld = MouseUp = false;
 			Keys.Clear();
+			lastKeys.Clear();
 			Drawn.Clear();
 			QuitRequested = false;
 			OpenedUrls.Clear();
@@ -140,6 +143,8 @@ namespace UnityEngine
 					Destroy(o);
 			}
 			frame++;
+			lastKeys.Clear();
+			lastKeys.UnionWith(Keys);
 			if (pendingLoad is int next)
 			{
 				pendingLoad = null;
