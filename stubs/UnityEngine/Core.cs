@@ -52,7 +52,6 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition => Engine.MousePosition;
-		public static bool GetKey(KeyCode key) => Engine.Keys.Contains(key);
 		/// <summary>True in the frame the key goes down, not in the frames it is held after.</summary>
 		public static bool GetKeyDown(KeyCode key) => Engine.Keys.Contains(key) && !Engine.lastKeys.Contains(key);
 		public static bool GetMouseButtonDown(int button) => button == 0 && Engine.MouseDown;
