@@ -41,7 +41,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job08_FirstWorldLevelIsPlayedPickedCompletedReplayedAndLeft()
+	public void FirstWorldLevelIsPlayedPickedCompletedReplayedAndLeft()
 	{
 		Play.Level(3);
 		Assert.Equal("FantasyGarden-Level10", Engine.SceneName);
@@ -63,7 +63,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job09_SecondWorldLevelIsPlayedCompletedReplayedAndLeft()
+	public void SecondWorldLevelIsPlayedCompletedReplayedAndLeft()
 	{
 		Play.Level(12);
 		Assert.Equal("AbundanedGraveyard", Engine.SceneName);
@@ -76,7 +76,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job10_ThirdWorldLevelIsPlayedCompletedReplayedAndLeft()
+	public void ThirdWorldLevelIsPlayedCompletedReplayedAndLeft()
 	{
 		Play.Level(25);
 		Assert.Equal("DesertCold", Engine.SceneName);
@@ -103,7 +103,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job11_AStageIsLostEachMinuteAndFiveMinutesFailTheLevel()
+	public void AStageIsLostEachMinuteAndFiveMinutesFailTheLevel()
 	{
 		Play.Level(1);
 		Play.Run("wait 60.5");
@@ -163,7 +163,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job12_PauseFreezesTheClockAndItsButtonsResumeReplayAndLeave()
+	public void PauseFreezesTheClockAndItsButtonsResumeReplayAndLeave()
 	{
 		Play.Level(11);
 		PlayerPrefs.SetInt("Level11_Score", 2);
@@ -188,7 +188,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job13_TwoHintsALevelSparkleTheFirstItemThenTheyRunOut()
+	public void TwoHintsALevelSparkleTheFirstItemThenTheyRunOut()
 	{
 		foreach (var level in new[] { 1, 11, 21 })
 		{
@@ -211,7 +211,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job14_HeldButtonsMoveThePlayerAndForwardPlaysSteps()
+	public void HeldButtonsMoveThePlayerAndForwardPlaysSteps()
 	{
 		Play.Level(21);
 		var anim = Play.Player.GetComponent<Animator>();
@@ -237,7 +237,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job15_WalkingIntoAnItemPicksItAndASolidColliderHoldsSpeedAtZero()
+	public void WalkingIntoAnItemPicksItAndASolidColliderHoldsSpeedAtZero()
 	{
 		Play.Level(21);
 		Play.Run("hold Forward 3");
@@ -257,7 +257,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Job16_BackKeyInALevelShowsAnAdAndOpensItsWorldsLevelList()
+	public void BackKeyInALevelShowsAnAdAndOpensItsWorldsLevelList()
 	{
 		foreach (var (level, list) in new[] { (1, "FantasyGarden(Levels)"), (11, "AbundanedGraveyard(Levels)"), (21, "DesertCold(Levels)") })
 		{

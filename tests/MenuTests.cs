@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests
 {
 	[Fact]
-	public void Job01_StartShowsTheMenuWithItsButtonsLogsItsScreenStartsHeyzapAndShowsAds()
+	public void StartShowsTheMenuWithItsButtonsLogsItsScreenStartsHeyzapAndShowsAds()
 	{
 		Play.Start();
 		Play.Run("look");
@@ -22,7 +22,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job02_PlayOpensTheWorldPicker()
+	public void PlayOpensTheWorldPicker()
 	{
 		Play.Start();
 		Play.Run("press Play");
@@ -31,7 +31,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job03_SoundOffSilencesTheMusicAndThePlayerSoundOnUndoesIt()
+	public void SoundOffSilencesTheMusicAndThePlayerSoundOnUndoesIt()
 	{
 		Play.Start();
 		Play.Run("press Sound");
@@ -53,7 +53,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job04_HelpBoxOpensOverAFrozenMenuAndItsMenuButtonClosesIt()
+	public void HelpBoxOpensOverAFrozenMenuAndItsMenuButtonClosesIt()
 	{
 		Play.Start();
 		Play.Run("press Help");
@@ -68,7 +68,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job05_BackKeyOpensTheQuitDialogNoClosesItYesQuits()
+	public void BackKeyOpensTheQuitDialogNoClosesItYesQuits()
 	{
 		Play.Start();
 		Play.Run("key Escape");
@@ -86,7 +86,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job06_StorePagesOpenAndMenuAdsAlternate()
+	public void StorePagesOpenAndMenuAdsAlternate()
 	{
 		Play.Start();
 		int Interstitials() => Play.AdMob.shown.Count(a => a.StartsWith("interstitial"));
@@ -118,7 +118,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job17_ResetDeletesEverySavedKey()
+	public void ResetDeletesEverySavedKey()
 	{
 		Play.Start();
 		foreach (var key in new[] { "OpenLevel", "Level", "Level7_Score", "Sound" })
@@ -128,7 +128,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job18_OnAndroidTheBridgeRegistersSignsInAndForwardsEachCall()
+	public void OnAndroidTheBridgeRegistersSignsInAndForwardsEachCall()
 	{
 		Play.Start();
 		var java = GoogleGameCenter.instance();

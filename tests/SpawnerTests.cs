@@ -20,7 +20,7 @@ public class SpawnerTests
 				groups[i].SetActive(false);
 				typeof(PlayerSpawningLevel3).GetField("hiddenObjectsLevel" + i).SetValue(spawner, groups[i]);
 			}
-			Engine.Step(1 / 30f);
+			Engine.Step(Game.FrameTime);
 			for (int i = 1; i <= 10; i++)
 				Assert.Equal(i == group, groups[i].activeSelf);
 			if (group == 0)

@@ -4,7 +4,7 @@ using Xunit;
 public class WorldPickerTests
 {
 	[Fact]
-	public void Job07_ATappedWorldOpensItsLevelListAfterAnAdAndBackReturnsToTheMenu()
+	public void ATappedWorldOpensItsLevelListAfterAnAdAndBackReturnsToTheMenu()
 	{
 		Play.Start();
 		PlayerPrefs.SetInt("OpenLevel", 21);
