@@ -82,7 +82,7 @@ public class HiddenObjectsLevel : MonoBehaviour
 		for(int i = 0; i < LevelSpawner.hiddenObjects.Length; i++)
 		{
 			fiveObjects[i] = LevelSpawner.hiddenObjects[i];
-			MonoBehaviour.print(fiveObjects[i].name);
+			print(fiveObjects[i].name);
 			
 		}
 	}
@@ -237,8 +237,8 @@ public class HiddenObjectsLevel : MonoBehaviour
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.58f,Screen.height * 0.52f,Screen.width * 0.15f,Screen.height * 0.15f),menuBtn,"label"))
 			{
-				int levelN =PlayerPrefs.GetInt("Level");
-				switch (levelN)
+				int currentLevel =PlayerPrefs.GetInt("Level");
+				switch (currentLevel)
 				{
 				case 21:
 					// Each case writes the stored score back unchanged, so leaving through the
@@ -283,7 +283,7 @@ public class HiddenObjectsLevel : MonoBehaviour
 			{
 				buttons[i].gameObject.SetActive(true);
 			}
-				float a = 0f;
+				float tickedOffset = 0f;
 		// This first pass draws the ticked icon for items already renamed with "--Found". The
 		// second pass draws plain icons only for names without the suffix. Both use the same row
 		// offsets, so each row shows either the plain or the ticked icon, never both.
@@ -294,144 +294,144 @@ public class HiddenObjectsLevel : MonoBehaviour
 				case "Carrot--Found":
 					if(carrotCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),carrotTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),carrotTicked);
 						
 					}
 					break;
 				case "Knife--Found":
 					if(knifeCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),knifeTicked);					
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),knifeTicked);					
 					}
 					break;
 				case "Treasure--Found":
 					if(treaureCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),treaureTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),treaureTicked);
 					}
 					break;
 				case "Watermelon--Found":
 					if(watermelonCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),watermelonTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),watermelonTicked);
 					}
 					break;
 				case "Pie--Found":
 					if(pieCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),pieTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),pieTicked);
 					}
 					break;
 				case "Corn--Found":
 					if(cornCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),cornTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),cornTicked);
 					}
 					break;
 				case "Onion--Found":
 					if(onionCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),onionTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),onionTicked);
 					}
 					break;
 				case "Pink Donut--Found":
 					if(donutCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),donutTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),donutTicked);
 					}
 					break;
 				case "SpikeBall--Found":
 					if(ballCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),ballTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),ballTicked);
 					}
 					break;
 				case "GiftPack--Found":
 					if(giftCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),giftTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),giftTicked);
 					}
 					break;
 				case "IceCream--Found":
 					if(icecreamCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),icecreamTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),icecreamTicked);
 					}
 					break;
 				case "Pizza--Found":
 					if(pizzaCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),pizzaTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),pizzaTicked);
 					}
 					break;
 				case "Hambuger--Found":
 					if(burgerCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),burgerTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),burgerTicked);
 					}
 					break;
 				case "Cake--Found":
 					if(cakeCheck)
 					{
-						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+a),Screen.width * 0.1f,Screen.height *0.1f),cakeTicked);
+						GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+tickedOffset),Screen.width * 0.1f,Screen.height *0.1f),cakeTicked);
 					}
 					break;
 				}
 				// Rows step down 0.085 of the screen height from 0.2. The fifth row starts at 0.2
 				// + 4 × 0.085 = 0.54.
-				a=a + 0.085f;
+				tickedOffset=tickedOffset + 0.085f;
 			}
 		
-			float b = 0f;
+			float plainOffset = 0f;
 			for (int i = 0; i < fiveObjects.Length; i++)
 			{
 
 				switch (fiveObjects[i].name)
 				{
 				case "Carrot":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),carrot);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),carrot);
 					break;
 				case "Knife":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),knife);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),knife);
 					break;
 				case "Treasure":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),treaure);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),treaure);
 					break;
 				case "Watermelon":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),watermelon);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),watermelon);
 					break;
 				case "Pie":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),pie);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),pie);
 					break;
 				case "Corn":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),corn);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),corn);
 					break;
 				case "Onion":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),onion);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),onion);
 					break;
 				case "Pink Donut":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),donut);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),donut);
 					break;
 				case "SpikeBall":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),ball);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),ball);
 					break;
 				case "GiftPack":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),gift);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),gift);
 					break;
 				case "IceCream":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),icecream);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),icecream);
 					break;
 				case "Pizza":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),pizza);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),pizza);
 					break;
 				case "Hambuger":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),burger);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),burger);
 					break;
 				case "Cake":
-					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+b),Screen.width * 0.1f,Screen.height *0.1f),cake);
+					GUI.DrawTexture(new Rect(Screen.width * 0.875f,Screen.height *(0.2f+plainOffset),Screen.width * 0.1f,Screen.height *0.1f),cake);
 					break;
 				}
-				b=b + 0.085f;
+				plainOffset=plainOffset + 0.085f;
 			}
 		}
 		
@@ -447,41 +447,36 @@ public class HiddenObjectsLevel : MonoBehaviour
 		// completion reads it as the rating.
 		if(count == 0 && !timerVisibiltyCheck)
 		{
-			int tempTimer = 0;
-			tempTimer = (int)timer;
-			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "4 : " + tempTimer.ToString(),style);
+			int seconds = (int)timer;
+			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "4 : " + seconds.ToString(),style);
 			starCheck = 4;
 		}
 		
 		if(count == 1 && !timerVisibiltyCheck)
 		{
-			int tempTimer1 = 0;
-			tempTimer1 = (int)timer;
-			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "3 : " + tempTimer1.ToString(),style);
+			int seconds = (int)timer;
+			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "3 : " + seconds.ToString(),style);
 			starCheck = 3;
 		}
 		
 		if(count == 2 && !timerVisibiltyCheck)
 		{
-			int tempTimer2 = 0;
-			tempTimer2 = (int)timer ;
-			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "2 : " + tempTimer2.ToString(),style);
+			int seconds = (int)timer;
+			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "2 : " + seconds.ToString(),style);
 			starCheck = 2;
 		}
 		
 		if(count == 3 && !timerVisibiltyCheck)
 		{
-			int tempTimer3= 0;
-			tempTimer3= (int)timer ;
-			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "1 : " + tempTimer3.ToString(),style);
+			int seconds = (int)timer;
+			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "1 : " + seconds.ToString(),style);
 			starCheck = 1;
 		}
 		
 		if(count == 4 && !timerVisibiltyCheck)
 		{
-			int tempTimer4 = 0;
-			tempTimer4 = (int)timer ;
-			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "0 : " + tempTimer4.ToString(),style);
+			int seconds = (int)timer;
+			GUI.Label(new Rect(Screen.width * 0.05f,Screen.height * 0.22f , Screen.width * 0.1f, Screen.height * 0.1f), "0 : " + seconds.ToString(),style);
 			starCheck = 0;
 		}
 		
@@ -526,14 +521,14 @@ public class HiddenObjectsLevel : MonoBehaviour
 			{
 			timerVisibiltyCheck = true;
 			Time.timeScale = 0;
-			int tempLevelPP = PlayerPrefs.GetInt("Level");
+			int level = PlayerPrefs.GetInt("Level");
 			// counter makes this unlock happen once per level load. OpenLevel is only raised,
 			// never lowered: replaying an earlier level leaves it alone.
 			if(!counter)
 			{
-				if(tempLevelPP >= PlayerPrefs.GetInt("OpenLevel"))
+				if(level >= PlayerPrefs.GetInt("OpenLevel"))
 				{
-					PlayerPrefs.SetInt("OpenLevel",tempLevelPP + 1);
+					PlayerPrefs.SetInt("OpenLevel",level + 1);
 					
 				}
 				counter = true;
@@ -571,8 +566,8 @@ public class HiddenObjectsLevel : MonoBehaviour
 					
 					if(GUI.Button(new Rect(Screen.width * 0.29f,Screen.height * 0.55f,Screen.width * 0.15f,Screen.height * 0.15f),menuBtn,"label"))
 					{
-						int levelN =PlayerPrefs.GetInt("Level");
-						switch (levelN)
+						int currentLevel =PlayerPrefs.GetInt("Level");
+						switch (currentLevel)
 						{
 						case 21:
 							// The saved score is starCheck + 1, so it ranges 1..5 rather than
@@ -618,15 +613,15 @@ public class HiddenObjectsLevel : MonoBehaviour
 					
 					if(GUI.Button(new Rect(Screen.width * 0.59f,Screen.height *0.55f,Screen.width * 0.15f,Screen.height * 0.15f),nextLevelBtn,"label"))
 					{
-						int tempLevelN =PlayerPrefs.GetInt("Level");
+						int currentLevel =PlayerPrefs.GetInt("Level");
 						// Level is raised before the scene reloads, so the next DesertCold load
 						// reads the following level number. After level 30 the game goes to
 						// MainLevels instead. Level 30 still writes Level 31 into "Level".
-						PlayerPrefs.SetInt("Level",tempLevelN+1);
-						MonoBehaviour.print("level"+tempLevelN);
+						PlayerPrefs.SetInt("Level",currentLevel+1);
+						print("level"+currentLevel);
 						// The switch uses the level number read before the increment, so the score
 						// goes under the level just completed.
-						switch (tempLevelN)
+						switch (currentLevel)
 						{
 						case 21:
 							PlayerPrefs.SetInt("Level21_Score", starCheck + 1);

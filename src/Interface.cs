@@ -245,8 +245,8 @@ public class Interface : MonoBehaviour
             {
                 // The pause menu writes each level's score back unchanged, so quitting from pause
                 // keeps the earlier best rating.
-                int temp = PlayerPrefs.GetInt("Level");
-                switch (temp)
+                int currentLevel = PlayerPrefs.GetInt("Level");
+                switch (currentLevel)
                 {
                     case 1:
                         {
@@ -314,50 +314,50 @@ public class Interface : MonoBehaviour
                 {
                     buttons[i].gameObject.SetActive(true);
                 }
-                float check1 = 0;
-                for (int i1 = 0; i1 < fiveObjects.Length; i1++)
+                float tickedOffset = 0;
+                for (int i = 0; i < fiveObjects.Length; i++)
                 {
-					switch(fiveObjects[i1].name)
+					switch(fiveObjects[i].name)
 					{
-						case "Carrot--Found":if(carrotCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), carrotTicked);}break;
-						case "Knife--Found":if(knifeCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), knifeTicked);}break;
-						case "Treasure--Found":if(treaureCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), treaureTicked);}break;
-						case "Watermelon--Found":if(watermelonCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), watermelonTicked);}break;
-						case "Pie--Found":if(pieCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), pieTicked);}break;
-						case "Corn--Found":if(cornCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), cornTicked);}break;
-						case "Onion--Found":if(onionCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), onionTicked);}break;
-						case "Pink Donut--Found":if(donutCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), donutTicked);}break;
-						case "SpikeBall--Found":if(ballCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), ballTicked);}break;
-						case "GiftPack--Found":if(giftCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), giftTicked);}break;
-						case "IceCream--Found":if(icecreamCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), icecreamTicked);}break;
-						case "Pizza--Found":if(pizzaCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), pizzaTicked);}break;
-						case "Hambuger--Found":if(burgerCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), burgerTicked);}break;
-						case "Cake--Found":if(cakeCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+check1), Screen.width * 0.1f, Screen.height * 0.1f), cakeTicked);}break;
+						case "Carrot--Found":if(carrotCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), carrotTicked);}break;
+						case "Knife--Found":if(knifeCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), knifeTicked);}break;
+						case "Treasure--Found":if(treaureCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), treaureTicked);}break;
+						case "Watermelon--Found":if(watermelonCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), watermelonTicked);}break;
+						case "Pie--Found":if(pieCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), pieTicked);}break;
+						case "Corn--Found":if(cornCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), cornTicked);}break;
+						case "Onion--Found":if(onionCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), onionTicked);}break;
+						case "Pink Donut--Found":if(donutCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), donutTicked);}break;
+						case "SpikeBall--Found":if(ballCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), ballTicked);}break;
+						case "GiftPack--Found":if(giftCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), giftTicked);}break;
+						case "IceCream--Found":if(icecreamCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), icecreamTicked);}break;
+						case "Pizza--Found":if(pizzaCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), pizzaTicked);}break;
+						case "Hambuger--Found":if(burgerCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), burgerTicked);}break;
+						case "Cake--Found":if(cakeCheck){GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), cakeTicked);}break;
 
 					}
-					check1 += 0.085f;
+					tickedOffset += 0.085f;
                 }
-                float chk=0;
-                for (int i1 = 0; i1 < fiveObjects.Length; i1++)
+                float plainOffset=0;
+                for (int i = 0; i < fiveObjects.Length; i++)
                 {
-                    switch(fiveObjects[i1].name)
+                    switch(fiveObjects[i].name)
                     {
-                        case "Carrot": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), carrot);break;
-                        case "Knife": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), knife);break;
-                        case "Treasure": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), treaure);break;
-                        case "Watermelon": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), watermelon);break;
-                        case "Pie": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), pie);break;
-                        case "Corn": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), corn);break;
-                        case "Onion": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), onion);break;
-                        case "Pink Donut": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), donut);break;
-                        case "SpikeBall": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), ball);break;
-                        case "GiftPack": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), gift);break;
-                        case "IceCream": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), icecream);break;
-                        case "Pizza": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), pizza);break;
-                        case "Hambuger": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), burger);break;
-                        case "Cake": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+chk), Screen.width * 0.1f, Screen.height * 0.1f), cake);break;
+                        case "Carrot": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), carrot);break;
+                        case "Knife": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), knife);break;
+                        case "Treasure": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), treaure);break;
+                        case "Watermelon": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), watermelon);break;
+                        case "Pie": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), pie);break;
+                        case "Corn": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), corn);break;
+                        case "Onion": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), onion);break;
+                        case "Pink Donut": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), donut);break;
+                        case "SpikeBall": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), ball);break;
+                        case "GiftPack": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), gift);break;
+                        case "IceCream": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), icecream);break;
+                        case "Pizza": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), pizza);break;
+                        case "Hambuger": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), burger);break;
+                        case "Cake": GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f+plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), cake);break;
                     }
-                    chk += 0.085f;
+                    plainOffset += 0.085f;
                 }
             }
         }
@@ -369,34 +369,34 @@ public class Interface : MonoBehaviour
         // 0. The label shows that number and the whole seconds left, such as "3 : 42".
         if ((count == 0) && (!timerVisibiltyCheck))
         {
-            int temp = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "4 : " + temp, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "4 : " + seconds, style);
             // starCheck is written only while the timer is visible, so it keeps its last value
             // once a panel hides the timer.
             starCheck = 4;
         }
         if ((count == 1) && (!timerVisibiltyCheck))
         {
-            int temp = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "3 : " + temp, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "3 : " + seconds, style);
             starCheck = 3;
         }
         if ((count == 2) && (!timerVisibiltyCheck))
         {
-            int temp = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "2 : " + temp, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "2 : " + seconds, style);
             starCheck = 2;
         }
         if ((count == 3) && (!timerVisibiltyCheck))
         {
-            int temp = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "1 : " + temp, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "1 : " + seconds, style);
             starCheck = 1;
         }
         if ((count == 4) && (!timerVisibiltyCheck))
         {
-            int temp = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "0 : " + temp, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "0 : " + seconds, style);
             starCheck = 0;
         }
 
@@ -435,7 +435,7 @@ public class Interface : MonoBehaviour
                 timerVisibiltyCheck = true;
                 Time.timeScale = 0;
                 tempAS.enabled = true;
-                int temp1 = PlayerPrefs.GetInt("Level");
+                int level = PlayerPrefs.GetInt("Level");
                 // counter makes the level unlock happen once per load of this screen, not on every
                 // OnGUI call.
                 if (counter == false)
@@ -443,13 +443,13 @@ public class Interface : MonoBehaviour
                     // Level 0 unlocks level 2; otherwise OpenLevel is raised to the next level
                     // only when this level is the highest unlocked, so replaying an earlier level
                     // never lowers it.
-                    if (temp1 == 0)
+                    if (level == 0)
                     {
-                        PlayerPrefs.SetInt("OpenLevel", temp1 + 2);
+                        PlayerPrefs.SetInt("OpenLevel", level + 2);
                     }
-                    else if (temp1 >= PlayerPrefs.GetInt("OpenLevel"))
+                    else if (level >= PlayerPrefs.GetInt("OpenLevel"))
                     {
-                        PlayerPrefs.SetInt("OpenLevel", temp1 + 1);
+                        PlayerPrefs.SetInt("OpenLevel", level + 1);
                     }
                     counter = true;
                 }
@@ -480,8 +480,8 @@ public class Interface : MonoBehaviour
                 }
                 if (GUI.Button(new Rect(Screen.width * 0.29f, Screen.height * 0.55f, Screen.width * 0.15f, Screen.height * 0.15f), menuBtn, "label"))
                 {
-                    int temp = PlayerPrefs.GetInt("Level");
-                    switch (temp)
+                    int currentLevel = PlayerPrefs.GetInt("Level");
+                    switch (currentLevel)
                     {
                         case 1:
                             {
@@ -554,11 +554,11 @@ public class Interface : MonoBehaviour
                 {
                     // Level is stored as the next number before the scene loads, so the next
                     // screen reads the new level.
-                    int temp = PlayerPrefs.GetInt("Level");
-                    PlayerPrefs.SetInt("Level", temp + 1);
+                    int currentLevel = PlayerPrefs.GetInt("Level");
+                    PlayerPrefs.SetInt("Level", currentLevel + 1);
                     // Levels 1 and 6 load the next scene with no interstitial; the other levels
                     // show one first. Level 10 leads to a different scene.
-                    switch (temp)
+                    switch (currentLevel)
                     {
                         case 1:
                             {

@@ -242,8 +242,8 @@ public class LevelHud : MonoBehaviour {
             //back to level menu
             if (GUI.Button(new Rect(Screen.width * 0.58f, Screen.height * 0.52f, Screen.width * 0.15f, Screen.height * 0.15f), menuBtn, "label"))
             {
-                int levelchk = PlayerPrefs.GetInt("Level");
-                switch (levelchk)
+                int currentLevel = PlayerPrefs.GetInt("Level");
+                switch (currentLevel)
                 {
                     case 11:
                         PlayerPrefs.SetInt("Level11_Score", PlayerPrefs.GetInt("Level11_Score"));
@@ -290,7 +290,7 @@ public class LevelHud : MonoBehaviour {
             }
             //local variable to store the position from which objects will be
             //drawn on the screen
-            float temp = 0;
+            float tickedOffset = 0;
             //drow 5 objects from the array
             //for each object we match it with the tickect its siggnel
             for (int i = 0; i < fiveObjects.Length; i++)
@@ -300,141 +300,141 @@ public class LevelHud : MonoBehaviour {
                     case "Carrot--Found":
                         if (carrotCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), carrotTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), carrotTicked);
                         }
                         break;
                     case "Knife--Found":
                         if (knifeCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), knifeTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), knifeTicked);
                         }
                         break;
                     case "Treasure--Found":
                         if (treaureCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), treaureTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), treaureTicked);
                         }
                         break;
                     case "Watermelon--Found":
                         if (watermelonCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), watermelonTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), watermelonTicked);
                         }
                         break;
                     case "Pie--Found":
                         if (pieCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), pieTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), pieTicked);
                         }
                         break;
                     case "Corn--Found":
                         if (cornCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), cornTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), cornTicked);
                         }
                         break;
                     case "Onion--Found":
                         if (onionCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), onionTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), onionTicked);
                         }
                         break;
                     case "Pink Donut--Found":
                         if (donutCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), donutTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), donutTicked);
                         }
                         break;
                     case "SpikeBall--Found":
                         if (ballCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), ballTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), ballTicked);
                         }
                         break;
                     case "GiftPack--Found":
                         if (giftCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), giftTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), giftTicked);
                         }
                         break;
                     case "IceCream--Found":
                         if (icecreamCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), icecreamTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), icecreamTicked);
                         }
                         break;
                     case "Pizza--Found":
                         if (pizzaCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), pizzaTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), pizzaTicked);
                         }
                         break;
                     case "Hambuger--Found":
                         if (burgerCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), burgerTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), burgerTicked);
                         }
                         break;
                     case "Cake--Found":
                         if (cakeCheck)
                         {
-                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp), Screen.width * 0.1f, Screen.height * 0.1f), cakeTicked);
+                            GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + tickedOffset), Screen.width * 0.1f, Screen.height * 0.1f), cakeTicked);
                         }
                         break;
                 }
-                temp = temp + 0.085f;
+                tickedOffset = tickedOffset + 0.085f;
             }
             //We duplicate the above and add it draw the objects out side when not found yet
-            float temp2 = 0;
+            float plainOffset = 0;
             for (int i = 0; i < fiveObjects.Length; i++)
             {
                 switch (fiveObjects[i].name)
                 {
 
                     case "Carrot":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), carrot);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), carrot);
                         break;
                     case "Knife":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), knife);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), knife);
                         break;
                     case "Treasure":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), treaure);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), treaure);
                         break;
                     case "Watermelon":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), watermelon);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), watermelon);
                         break;
                     case "Pie":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), pie);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), pie);
                         break;
                     case "Corn":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), corn);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), corn);
                         break;
                     case "Onion":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), onion);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), onion);
                         break;
                     case "Pink Donut":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), donut);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), donut);
                         break;
                     case "SpikeBall":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), ball);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), ball);
                         break;
                     case "GiftPack":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), gift);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), gift);
                         break;
                     case "IceCream":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), icecream);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), icecream);
                         break;
                     case "Pizza":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), pizza);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), pizza);
                         break;
                     case "Hambuger":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), burger);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), burger);
                         break;
                     case "Cake":
-                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + temp2), Screen.width * 0.1f, Screen.height * 0.1f), cake);
+                        GUI.DrawTexture(new Rect(Screen.width * 0.875f, Screen.height * (0.2f + plainOffset), Screen.width * 0.1f, Screen.height * 0.1f), cake);
                         break;
                 }
-                temp2 = temp2 + 0.085f;
+                plainOffset = plainOffset + 0.085f;
             }
         }
 
@@ -444,36 +444,36 @@ public class LevelHud : MonoBehaviour {
             GUI.DrawTexture(new Rect(Screen.width * 0.03f, Screen.height * 0.2f, Screen.width * 0.125f, Screen.height * 0.09f), timerBg);
         }
         // The minutes shown are always 4 - count and starCheck gets the same value. count 0 shows
-        // "4 : t" and count 4 shows "0 : t". At count 5 no label is drawn and the fail panel takes
-        // over.
+        // "4 : seconds" and count 4 shows "0 : seconds". At count 5 no label is drawn and the fail
+        // panel takes over.
         if (count == 0 && !timerVisibiltyCheck)
         {
-            int t = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "4 : " + t, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "4 : " + seconds, style);
             starCheck = 4;
         }
         if (count == 1 && !timerVisibiltyCheck)
         {
-            int t = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "3 : " + t, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "3 : " + seconds, style);
             starCheck = 3;
         }
         if (count == 2 && !timerVisibiltyCheck)
         {
-            int t = (int)timer;
+            int seconds = (int)timer;
             starCheck = 2;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "2 : " + t, style);
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "2 : " + seconds, style);
         }
         if (count == 3 && !timerVisibiltyCheck)
         {
-            int t = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "1 : " + t, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "1 : " + seconds, style);
             starCheck = 1;
         }
         if (count == 4 && !timerVisibiltyCheck)
         {
-            int t = (int)timer;
-            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "0 : " + t, style);
+            int seconds = (int)timer;
+            GUI.Label(new Rect(Screen.width * 0.05f, Screen.height * 0.22f, Screen.width * 0.1f, Screen.height * 0.1f), "0 : " + seconds, style);
             starCheck = 0;
         }
         // Reaching count 5 means the fifth minute ran out. OnGUI runs after Update in each frame,
@@ -519,14 +519,14 @@ public class LevelHud : MonoBehaviour {
             {
                 timerVisibiltyCheck = true;
                 Time.timeScale = 0;
-                int l = PlayerPrefs.GetInt("Level");
+                int level = PlayerPrefs.GetInt("Level");
                 // counter makes the unlock run once, even though OnGUI repeats every frame.
                 // OpenLevel only ever rises, so replaying an earlier level does not lower it.
                 if (!counter)
                 {
-                    if (l >= PlayerPrefs.GetInt("OpenLevel"))
+                    if (level >= PlayerPrefs.GetInt("OpenLevel"))
                     {
-                        PlayerPrefs.SetInt("OpenLevel", l + 1);
+                        PlayerPrefs.SetInt("OpenLevel", level + 1);
                     }
                     counter = true;
                 }
@@ -565,8 +565,8 @@ public class LevelHud : MonoBehaviour {
 
                     // The saved score is starCheck + 1, not the star count. Finishing during the
                     // second minute (starCheck 3) stores 4.
-                    int levelchk = PlayerPrefs.GetInt("Level");
-                    switch (levelchk)
+                    int currentLevel = PlayerPrefs.GetInt("Level");
+                    switch (currentLevel)
                     {
                         case 11:
                             PlayerPrefs.SetInt("Level11_Score", starCheck + 1);
@@ -610,13 +610,13 @@ public class LevelHud : MonoBehaviour {
                 if (GUI.Button(new Rect(Screen.width * 0.59f, Screen.height * 0.55f, Screen.width * 0.15f, Screen.height * 0.15f), nextLevelBtn, "label"))
                 {
                     // Level is raised before the switch, but the switch still reads the old value
-                    // in levelchk. Clearing level 20 moves on to the DesertCold scene instead of
+                    // in currentLevel. Clearing level 20 moves on to the DesertCold scene instead of
                     // another AbundanedGraveyard level. Level 11 loads the next level without
                     // calling ShowInterstitialAds.
-                    int levelchk = PlayerPrefs.GetInt("Level");
-                    PlayerPrefs.SetInt("Level", levelchk + 1);
-                    print("level" + levelchk);
-                    switch (levelchk)
+                    int currentLevel = PlayerPrefs.GetInt("Level");
+                    PlayerPrefs.SetInt("Level", currentLevel + 1);
+                    print("level" + currentLevel);
+                    switch (currentLevel)
                     {
                         case 11:
                             PlayerPrefs.SetInt("Level11_Score", starCheck + 1);
