@@ -35,13 +35,13 @@ public class PickingItems : MonoBehaviour {
 				
 				if(hit.collider.tag == "HiddenItems")
 				{
-					GameObject mfireworks1 = (GameObject)Instantiate(fireworks, hit.collider.gameObject.transform.position, Quaternion.identity);
+					GameObject fireworksClone = (GameObject)Instantiate(fireworks, hit.collider.gameObject.transform.position, Quaternion.identity);
                     audio.PlayOneShot(achivementSound);
 					pickedItemName = hit.collider.name;
 					// Once deactivated, the item no longer takes raycasts or triggers, so it is
 					// collected only once. pickedItemName keeps only the latest item.
 					hit.collider.gameObject.SetActive(false);
-					Destroy(mfireworks1, 2.0f);
+					Destroy(fireworksClone, 2.0f);
 				}
 			}
 		}
@@ -59,11 +59,11 @@ public class PickingItems : MonoBehaviour {
 	void OnTriggerEnter(Collider col) {
 		if(col.gameObject.tag == "HiddenItems")
 		{
-			GameObject mfireworks1 = (GameObject)Instantiate(fireworks, col.gameObject.transform.position, Quaternion.identity);
+			GameObject fireworksClone = (GameObject)Instantiate(fireworks, col.gameObject.transform.position, Quaternion.identity);
             audio.PlayOneShot(achivementSound);
 			pickedItemName = col.name;
 			col.gameObject.SetActive(false);
-			Destroy(mfireworks1, 2.0f);
+			Destroy(fireworksClone, 2.0f);
 		}
 	}
 	
