@@ -81,9 +81,7 @@ public class GooglePlayCenterWrapper : MonoBehaviour
 		if (googlePlayObject == null) {
 			return false;
 		}
-		bool returnValue = false;
-		returnValue = googlePlayObject.Call<bool>("isSignedIn");
-		return returnValue;
+		return googlePlayObject.Call<bool>("isSignedIn");
 	}
 	
 	//BEGINS USER SIGN-IN PROCESS
